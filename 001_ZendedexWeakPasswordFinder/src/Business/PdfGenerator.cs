@@ -64,7 +64,7 @@ namespace Zendedex.WeakPasswordFinder.Business
                 //0 is success, 2 is success with some queued file in the process (could be images, stylesheets, and the like) - queued files should not generate a failure
                 if (exitCode == 0 || exitCode == 2)
                 {
-                    return pdfOutputLocation + outputFilename;
+                    return Path.Combine(pdfOutputLocation, outputFilename);
                 }
                 else
                 {
