@@ -19,10 +19,7 @@ namespace Zendedex.FreeTools.BrowserStoredPasswordDiscovery.Business.Core.Report
             {
                 DataRow row = data.Data.Rows[i];
                 int index = series.Points.AddXY(row[0], row[1]);
-                if (data.PaletteColors.Length > 0)
-                {
-                    series.Points[index].Color = data.PaletteColors[i % data.PaletteColors.Length];
-                }
+                series.Points[index].Color = data.PaletteColors[i % data.PaletteColors.Length];
             }
             chart.Series.Add(series);
             return chart;
