@@ -71,7 +71,7 @@ namespace Zendedex.WeakPasswordFinder.Templates
                 foreach (var legend in chart.Legends)
                 {
                     var color = HtmlEncode(legend.Color);
-                    var percent = legend.MaxNumericValue > 0 ? 100 * legend.NumericValue / legend.MaxNumericValue : 0;
+                    var percent = 100 * legend.NumericValue / legend.MaxNumericValue;
                     html.Append("<tr><td><span class=\"swatch\" style=\"background:").Append(color).Append("\"></span></td><td>")
                         .Append(HtmlEncode(legend.LabelText)).Append("</td><td>").Append(legend.NumericValue)
                         .Append("</td><td><span class=\"bar\"><div style=\"width:").Append(percent)
