@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Threading.Tasks;
 using Xunit;
 using Zendedex.WeakPasswordFinder.Business;
 
@@ -26,6 +27,22 @@ namespace Zendedex.WeakPasswordFinder.Tests
 
             Assert.Equal(Path.Combine(directory, "report.pdf"), pdf);
             Assert.StartsWith("%PDF", File.ReadAllText(pdf));
+        }
+
+        [Fact]
+        public async Task HtmlToPdfFinishesWhenTheConverterWritesMuchProgressToStandardError()
+        {
+            var html = Path.Combine(directory, "report.html");
+            File.WriteAllText(html, "<html><body><h1>Weak passwords</h1></body></html>");
+            // The shell runs this script as the converter: more progress text than a pipe holds, then the real conversion.
+            var script = Path.Combine(directory, "converter.sh");
+            File.WriteAllText(script, "head -c 200000 /dev/zero | tr '\\0' '=' >&2\nexec " + Converter + " \"$@\"\n");
+
+            var conversion = Task.Run(() => PdfGenerator.HtmlToPdf(directory, directory, "report.pdf", new[] { "\"" + html + "\"" },
+                new[] { "\"" + script + "\"" }, "/bin/sh"));
+
+            Assert.Same(conversion, await Task.WhenAny(conversion, Task.Delay(TimeSpan.FromSeconds(30))));
+            Assert.StartsWith("%PDF", File.ReadAllText(await conversion));
         }
 
         [Fact]

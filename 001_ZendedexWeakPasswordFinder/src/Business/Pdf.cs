@@ -95,7 +95,7 @@ namespace Zendedex.WeakPasswordFinder.Business
             if (scale.Y > 1)
             {
                 // Adjust the zoom to account for the higher resolution.
-                var zoom = $"--zoom {scale.Y:0.00}";
+                var zoom = FormattableString.Invariant($"--zoom {scale.Y:0.00}");
                 options.Add(zoom);
             }
 

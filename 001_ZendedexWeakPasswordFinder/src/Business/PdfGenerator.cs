@@ -20,6 +20,7 @@ namespace Zendedex.WeakPasswordFinder.Business
         public static string HtmlToPdf(string workingDirectory, string pdfOutputLocation, string outputFilename, string[] urls, string[] options, string pdfHtmlToPdfExePath)
         {
             string generationPage = string.Empty;
+            Process p = null;
             try
             {
                 if (urls == null || urls.Length == 0)
@@ -29,7 +30,7 @@ namespace Zendedex.WeakPasswordFinder.Business
                 string outputLocation = pdfOutputLocation;
                 string output = " \"" + Path.Combine(outputLocation, outputFilename) + "\"";
               
-                var p = new Process
+                p = new Process
                 {
                     StartInfo =
                     {
@@ -49,17 +50,20 @@ namespace Zendedex.WeakPasswordFinder.Business
 
                 p.Start();
 
-                // ReadToEnd returns only after the process closes its output, so the 60-second
-                // wait below starts after output has ended.
+                // Standard error is read alongside standard output, so that neither pipe fills up
+                // and blocks the converter. ReadToEnd returns only after the process closes its
+                // output, so the 60-second wait below starts after output has ended.
+                var stdErrorReading = p.StandardError.ReadToEndAsync();
                 string stdOutput = p.StandardOutput.ReadToEnd();
-                string stdError = p.StandardError.ReadToEnd();
+                string stdError = stdErrorReading.Result;
 
-                p.WaitForExit(60000);
-                // ExitCode throws if the process is still running after the wait, and that lands
-                // in the catch below.
+                // A converter still running after the wait is killed, and the run fails in the
+                // catch below.
+                if (!p.WaitForExit(60000))
+                {
+                    p.Kill();
+                }
                 int exitCode = p.ExitCode;
-                
-                p.Close();
 
                 //0 is success, 2 is success with some queued file in the process (could be images, stylesheets, and the like) - queued files should not generate a failure
                 if (exitCode == 0 || exitCode == 2)
@@ -75,6 +79,10 @@ namespace Zendedex.WeakPasswordFinder.Business
             catch (Exception ex)
             {
                 throw new Exception("Problem generating PDF from HTML, URLs: " + generationPage + ", outputFilename: " + outputFilename, ex);
+            }
+            finally
+            {
+                p?.Close();
             }
         }
     }

@@ -13,7 +13,7 @@ namespace Zendedex.WeakPasswordFinder.Business
     /// </summary>
     public class ReportCreator
     {
-        private const string DirectoryNameFormat = "AlraTro - {0:yyyy-MM-dd hh-mm-ss}";
+        private const string DirectoryNameFormat = "AlraTro - {0:yyyy-MM-dd HH-mm-ss}";
         private const string FileNameFormat = "AlraTro - {0:yyyy-MM-dd}.{1}";
 
         public event EventHandler<Exception> ErrorRaised;
