@@ -19,7 +19,7 @@ namespace Zendedex.WeakPasswordFinder.Business
             // so the pair sums to AccountsEnabledCount. The second row goes negative if the first
             // count is larger. Row order matters because AddChartLegend gives row 0 the high-risk
             // or acceptable-risk color.
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Legacy Keys", InformationStore.Instance.AESKeysMissingCount),
                 new KeyValuePair<string, int>("AES Keys", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.AESKeysMissingCount)
@@ -28,7 +28,7 @@ namespace Zendedex.WeakPasswordFinder.Business
 
         public static DataTable CreateReversiblyEncryptedPasswordsSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
               new KeyValuePair<string, int>("Passwords with Reversible Encryption", InformationStore.Instance.ClearTextPasswordCount),
               new KeyValuePair<string, int>("Hashed Passwords", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.ClearTextPasswordCount)
@@ -37,7 +37,7 @@ namespace Zendedex.WeakPasswordFinder.Business
 
         public static DataTable CreateLMHashSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("LM Hash Present", InformationStore.Instance.LMHashCount),
                 new KeyValuePair<string, int>("LM Hash Missing", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.LMHashCount)
@@ -46,7 +46,7 @@ namespace Zendedex.WeakPasswordFinder.Business
 
         public static DataTable CreateWeakPasswordSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Weak Passwords", InformationStore.Instance.WeakPasswordCount),
                 new KeyValuePair<string, int>("Unknown", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.WeakPasswordCount)
@@ -55,7 +55,7 @@ namespace Zendedex.WeakPasswordFinder.Business
 
         public static DataTable CreatePreAuthNotRequiredSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Disabled", InformationStore.Instance.PreAuthNotRequiredCount),
                 new KeyValuePair<string, int>("Enabled", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.PreAuthNotRequiredCount)
@@ -64,7 +64,7 @@ namespace Zendedex.WeakPasswordFinder.Business
 
         public static DataTable CreateDESEncryptionOnlySummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("DES-only", InformationStore.Instance.DESEncryptionOnlyCount),
                 new KeyValuePair<string, int>("AES/DES/RC4", InformationStore.Instance.AccountsEnabledCount - InformationStore.Instance.DESEncryptionOnlyCount)
@@ -76,7 +76,7 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// </summary>
         public static DataTable CreateDefaultComputerPasswordSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Default", InformationStore.Instance.DefaultComputerPasswordCount),
                 new KeyValuePair<string, int>("Random", InformationStore.Instance.ComputerAccountsCount - InformationStore.Instance.DefaultComputerPasswordCount)
@@ -88,7 +88,7 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// </summary>
         public static DataTable CreateDelegatableAdminsSummaryTable()
         {
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[2]
+            return CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Enabled", InformationStore.Instance.DelegatableAdminsCount),
                 new KeyValuePair<string, int>("Disabled", InformationStore.Instance.AdministrativeAccountsCount - InformationStore.Instance.DelegatableAdminsCount)
@@ -101,38 +101,38 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// </summary>
         public static DataTable CreateDuplicatePasswordsSummaryTable()
         {
-            int num1 = 0;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
+            int usedTwice = 0;
+            int usedThreeTimes = 0;
+            int usedFourTimes = 0;
+            int usedFiveOrMoreTimes = 0;
             // The filter drops hashes held by a single account, so only counts of 2 or more reach
             // the switch. HashToAccountsMap must already be set by InitializeScanResults, or
             // reading .Values throws.
-            foreach (IList<AccountInfo> accountInfoList in InformationStore.Instance.HashToAccountsMap.Values.Where<IList<AccountInfo>>((System.Func<IList<AccountInfo>, bool>) (list => list.Count<AccountInfo>() > 1)))
+            foreach (IList<AccountInfo> accountInfoList in InformationStore.Instance.HashToAccountsMap.Values.Where(list => list.Count > 1))
             {
-                switch (accountInfoList.Count<AccountInfo>())
+                switch (accountInfoList.Count)
                 {
                     case 2:
-                        ++num1;
+                        ++usedTwice;
                         break;
                     case 3:
-                        ++num2;
+                        ++usedThreeTimes;
                         break;
                     case 4:
-                        ++num3;
+                        ++usedFourTimes;
                         break;
                     // Catches every count of 5 or more.
                     default:
-                        ++num4;
+                        ++usedFiveOrMoreTimes;
                         break;
                 }
             }
-            return DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[4]
+            return CreateSummaryTable(new[]
             {
-                new KeyValuePair<string, int>("Passwords used twice", num1),
-                new KeyValuePair<string, int>("Passwords used 3 times", num2),
-                new KeyValuePair<string, int>("Passwords used 4 times", num3),
-                new KeyValuePair<string, int>("Passwords used 5 or more times", num4)
+                new KeyValuePair<string, int>("Passwords used twice", usedTwice),
+                new KeyValuePair<string, int>("Passwords used 3 times", usedThreeTimes),
+                new KeyValuePair<string, int>("Passwords used 4 times", usedFourTimes),
+                new KeyValuePair<string, int>("Passwords used 5 or more times", usedFiveOrMoreTimes)
             });
         }
 
@@ -141,7 +141,7 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// </summary>
         public static DataTable CreateOverallSummaryTable()
         {
-            DataTable table = DataProcessor.CreateSummaryTable(new KeyValuePair<string, int>[11]
+            DataTable table = CreateSummaryTable(new[]
             {
                 new KeyValuePair<string, int>("Administrative accounts whose passwords should be changed", InformationStore.Instance.ShouldChangePasswordAdministrativeCount),
                 new KeyValuePair<string, int>("Service accounts whose passwords should be changed", InformationStore.Instance.ShouldChangePasswordServiceCount),
@@ -166,12 +166,12 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// </summary>
         private static DataTable CreateSummaryTable(params KeyValuePair<string, int>[] properties)
         {
-            DataTable table = DataProcessor.CreateEmptySummaryTable();
+            DataTable table = CreateEmptySummaryTable();
             foreach (KeyValuePair<string,int> keyValuePair in properties)
             {
                 DataRow row = table.NewRow();
-                row["Property"] = keyValuePair.Key;
-                row["Value"] = keyValuePair.Value;
+                row[PropertyColumnName] = keyValuePair.Key;
+                row[ValueColumnName] = keyValuePair.Value;
                 table.Rows.Add(row);
             }
             return table;
@@ -184,16 +184,16 @@ namespace Zendedex.WeakPasswordFinder.Business
         private static DataTable CreateEmptySummaryTable()
         {
             DataTable table = new DataTable();
-            DataColumn column1 = new DataColumn("Property");
-            column1.DataType = typeof (string);
-            table.Columns.Add(column1);
-            table.PrimaryKey = new DataColumn[1]
+            DataColumn propertyColumn = new DataColumn(PropertyColumnName);
+            propertyColumn.DataType = typeof (string);
+            table.Columns.Add(propertyColumn);
+            table.PrimaryKey = new[]
             {
-              column1
+              propertyColumn
             };
-            DataColumn column2 = new DataColumn("Value");
-            column2.DataType = typeof (int);
-            table.Columns.Add(column2);
+            DataColumn valueColumn = new DataColumn(ValueColumnName);
+            valueColumn.DataType = typeof (int);
+            table.Columns.Add(valueColumn);
             return table;
         }
     }
