@@ -15,22 +15,22 @@ namespace Zendedex.WeakPasswordFinder.Themes
         /// </summary>
         public Brush MenuItemForeground
         {
-            get { return (Brush)GetValue(ForegroundItemProperty); }
-            set { SetValue(ForegroundItemProperty, value); }
+            get { return (Brush)GetValue(MenuItemForegroundProperty); }
+            set { SetValue(MenuItemForegroundProperty, value); }
         }
 
         public Brush MenuActiveForeground
         {
-            get { return (Brush)GetValue(ForegroundActiveProperty); }
-            set { SetValue(ForegroundActiveProperty, value); }
+            get { return (Brush)GetValue(MenuActiveForegroundProperty); }
+            set { SetValue(MenuActiveForegroundProperty, value); }
         }
 
-        // Using a DependencyProperty as the backing store for Foreground.  This enables animation, styling, binding, etc...
-        public static readonly DependencyProperty ForegroundItemProperty =
+        // Using a DependencyProperty as the backing store for MenuItemForeground.  This enables animation, styling, binding, etc...
+        public static readonly DependencyProperty MenuItemForegroundProperty =
             DependencyProperty.Register("MenuItemForeground", typeof(Brush), typeof(ZendedexModernMenu));
 
-        // Using a DependencyProperty as the backing store for Foreground.  This enables animation, styling, binding, etc...
-        public static readonly DependencyProperty ForegroundActiveProperty =
+        // Using a DependencyProperty as the backing store for MenuActiveForeground.  This enables animation, styling, binding, etc...
+        public static readonly DependencyProperty MenuActiveForegroundProperty =
             DependencyProperty.Register("MenuActiveForeground", typeof(Brush), typeof(ZendedexModernMenu));
     }
 }
