@@ -71,9 +71,7 @@ namespace Zendedex.WeakPasswordFinder.ReportTests
         {
             // The configuration is found next to the executable, not in the current working
             // directory.
-            var brandConfigDir = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
-
-            string themeFolderRoot = brandConfigDir;
+            string themeFolderRoot = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
 
             var result = new BrandingTheme();
 

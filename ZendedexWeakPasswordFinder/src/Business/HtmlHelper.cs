@@ -8,7 +8,6 @@ using System.Reflection;
 using System.Text;
 using System.Web.UI.DataVisualization.Charting;
 using Zendedex.FreeTools.BrowserStoredPasswordDiscovery.Business.Core.Reports;
-using Zendedex.WeakPasswordFinder.Business;
 using Zendedex.WeakPasswordFinder.Templates;
 using Zendedex.WeakPasswordFinder.Themes;
 using Color = System.Windows.Media.Color;
@@ -34,7 +33,7 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// ScanTime is the scan's duration. ScanDate is when the report is written, not when the
         /// scan started.
         /// </summary>
-        public void GenerateHtmlReport(string fileNameWithPath, List<HTMLChart> htmlCharts, DataTable summmaryTable, List<string> messages)
+        public void GenerateHtmlReport(string fileNameWithPath, List<HTMLChart> htmlCharts, DataTable summaryTable, List<string> messages)
         {
             var timeDifference = InformationStore.Instance.ScanEndTime.Subtract(InformationStore.Instance.ScanStartTime);
             string outputContent = new Report
@@ -51,7 +50,7 @@ namespace Zendedex.WeakPasswordFinder.Business
                 AccountsEnabledCount = InformationStore.Instance.AccountsEnabledCount,
                 Charts = htmlCharts,
                 Messages = messages,
-                SummaryTable = summmaryTable
+                SummaryTable = summaryTable
             }.TransformText();
             Save(fileNameWithPath, outputContent);
         }
@@ -74,7 +73,7 @@ namespace Zendedex.WeakPasswordFinder.Business
             var chart = new HTMLChart { Title = name, Explanation = explanation, IsCritical = critical };
             // Legends are built from chartData, not from the chart, so disposing the chart after
             // encoding loses nothing.
-            using (var ourChart = (new ChartFactory()).Create(type, chartData))
+            using (var ourChart = new ChartFactory().Create(type, chartData))
             {
                 chart.EncodedImage = LoadAndEncodeChart(ourChart);
                 chart.Legends = AddChartLegend(chartData);

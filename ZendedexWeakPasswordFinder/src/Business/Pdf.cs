@@ -101,9 +101,9 @@ namespace Zendedex.WeakPasswordFinder.Business
 
             // Splits the save path at its last backslash into folder and file name, so the path
             // must use backslashes.
-            var pdfOuputLocation = fileName.Substring(0, fileName.LastIndexOf("\\", StringComparison.Ordinal));
+            var pdfOutputLocation = fileName.Substring(0, fileName.LastIndexOf("\\", StringComparison.Ordinal));
             // The HTML path is quoted so that spaces in it survive the command line.
-            PdfGenerator.HtmlToPdf(directory, pdfOuputLocation, fileName.Split('\\').Last(),
+            PdfGenerator.HtmlToPdf(directory, pdfOutputLocation, fileName.Split('\\').Last(),
                 new[] { string.Format("\"{0}\"", htmlFileName) }, options.ToArray(), AppDomain.CurrentDomain.BaseDirectory + "\\wkhtmltopdf.exe");
         }
     }

@@ -27,8 +27,7 @@ namespace Zendedex.WeakPasswordFinder.Business
                     throw new Exception("No input URLs provided for HtmlToPdf");
 
                 generationPage = string.Join(" ", urls);
-                string outputLocation = pdfOutputLocation;
-                string output = " \"" + Path.Combine(outputLocation, outputFilename) + "\"";
+                string output = " \"" + Path.Combine(pdfOutputLocation, outputFilename) + "\"";
               
                 p = new Process
                 {

@@ -86,9 +86,9 @@ namespace Zendedex.WeakPasswordFinder.Business
         /// The name carries only the date, so runs on the same day reuse it. Separate timestamped
         /// folders keep those runs apart.
         /// </summary>
-        public static string GetFileName(string extention)
+        public static string GetFileName(string extension)
         {
-            return string.Format(FileNameFormat, DateTime.Now, extention);
+            return string.Format(FileNameFormat, DateTime.Now, extension);
         }
     }
 }
